@@ -1,5 +1,4 @@
 namespace KactusDiscovery {
-    using System.ServiceModel;
 
     // Abre el canal WCF (net.tcp, con sesion) al servicio pStServicio del servidor de aplicaciones pStServidor (host:puerto).
     public class ServiceWrapper<T>
